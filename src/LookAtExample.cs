@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class LookAtExample : MonoBehaviour {
+
+
+	public Transform target;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Re-aims at the world origin each frame, overriding any other rotation.
+		transform.LookAt(Vector3.zero);
+
+	}
+}

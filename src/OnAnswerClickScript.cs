@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Answer button: shows its text in the blanks and records it as the given answer.
+/// </summary>
+public class OnAnswerClickScript : MonoBehaviour
+{
+    GamePlayManager gameSceneScript;
+    public GameObject checkAnswer;
+
+    void Start()
+    {
+        gameSceneScript = FindObjectOfType<GamePlayManager>();
+
+        gameObject.GetComponent<Button>().onClick.AddListener(OnBtnClick);
+    }
+
+    void OnBtnClick()
+    {
+        checkAnswer.GetComponent<Button>().interactable = true;
+        gameSceneScript.ResetAllToInitialState();
+        GetComponentInChildren<Text>().color = new Color32(255, 100, 0, 255);
+        for (int i = 0; i < gameSceneScript.AnswersTextList.Count; i++)
+        {
+            // Splits the option on " ... " and puts the i-th part into the i-th blank; the option
+            // needs at least one part per blank.
+            gameSceneScript.AnswersTextList[i].GetComponentInChildren<Text>().text = GetComponentInChildren<Text>().text.Split(new string[] { " ... " }, System.StringSplitOptions.None)[i];
+        }
+
+        gameSceneScript.StoreGivenAnswer(GetComponentInChildren<Text>().text);
+    }
+}
