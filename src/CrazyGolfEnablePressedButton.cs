@@ -12,18 +12,18 @@ public class CrazyGolfEnablePressedButton : MonoBehaviour
 
     public void StoreCurrentButtonPressedNormalImage()
     {
-        normalImageSprite = PlayerSelectionButtons[CrazyGolfGameSceneScript.MyGamevars.Save.playerSelected].GetComponent<Image>().sprite;
+        normalImageSprite = PlayerSelectionButtons[FindObjectOfType<MainManager>().Save.playerSelected].GetComponent<Image>().sprite;
     }
 
     public void ChangeImageSpriteToPressedSprite()
     {
         // Caches the normal sprite before overwriting it, so ResetButtonSpriteToInitial can
         // restore it.
-        normalImageSprite = PlayerSelectionButtons[CrazyGolfGameSceneScript.MyGamevars.Save.playerSelected].GetComponent<Image>().sprite;
-        PlayerSelectionButtons[CrazyGolfGameSceneScript.MyGamevars.Save.playerSelected].GetComponent<Image>().sprite
-            = PlayerSelectionButtons[CrazyGolfGameSceneScript.MyGamevars.Save.playerSelected].spriteState.pressedSprite;
+        normalImageSprite = PlayerSelectionButtons[FindObjectOfType<MainManager>().Save.playerSelected].GetComponent<Image>().sprite;
+        PlayerSelectionButtons[FindObjectOfType<MainManager>().Save.playerSelected].GetComponent<Image>().sprite
+            = PlayerSelectionButtons[FindObjectOfType<MainManager>().Save.playerSelected].spriteState.pressedSprite;
         // Any index other than 0 shows player2.
-        if (CrazyGolfGameSceneScript.MyGamevars.Save.playerSelected == 0)
+        if (FindObjectOfType<MainManager>().Save.playerSelected == 0)
         {
             player1.SetActive(true);
             player2.SetActive(false);
@@ -39,7 +39,7 @@ public class CrazyGolfEnablePressedButton : MonoBehaviour
     {
         // Uses the current playerSelected; if the selection changed after the sprite was cached,
         // the other button's sprite is set instead.
-        PlayerSelectionButtons[CrazyGolfGameSceneScript.MyGamevars.Save.playerSelected].GetComponent<Image>().sprite = normalImageSprite;
+        PlayerSelectionButtons[FindObjectOfType<MainManager>().Save.playerSelected].GetComponent<Image>().sprite = normalImageSprite;
     }
 
 }

@@ -354,7 +354,7 @@ public class Game_06_GameLogic : MonoBehaviour
 		this.VideoContainer.GetComponent<UniversalMediaPlayer>().Stop();
 		// e.g. Qindex 2 gives DEFAULT_PATH + "/Lesson34/GameAssets/App_06/Video_03.mp4".
 		this.VideoContainer.GetComponent<UniversalMediaPlayer>().Path = MainSettings.Instance.DEFAULT_PATH + "/Lesson34/GameAssets/" + this.MyVidPath + this.MyVideos[this.Qindex] + ".mp4";
-		this.VideoContainer.GetComponent<UniversalMediaPlayer>().Volume = SettingsManager_Game06.MyVars.Slider_01.value;
+		this.VideoContainer.GetComponent<UniversalMediaPlayer>().Volume = SettingsManager_Game06.MyVars.Slider_01.value + 80;
 		this.VideoContainer.GetComponent<UniversalMediaPlayer>().Play();
 		// Replay is greyed while the video plays. OnEndReachedVideo restores its colour and
 		// enables it, and OK_Continue disables it again.

@@ -105,7 +105,7 @@ public class Game_06_Navigation : MonoBehaviour
         AsyncOperation operation = Application.LoadLevelAsync(0);
         audioMixer.SetFloat("MasterVolume", 0);
         audioMixer.SetFloat("MusicVolume", -13);
-        audioMixer.SetFloat("SFXolume", 0);
+        audioMixer.SetFloat("SFXVolume", 0);
         yield return operation;
     }
 }

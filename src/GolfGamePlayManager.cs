@@ -89,9 +89,7 @@ public class GolfGamePlayManager : GamePlayManager
         // animation are reset.
         StartCoroutine(base.FadeOutPanels());
         yield return new WaitForSeconds(1f);
-        // Assigns a stored local position to the world position; the two match only when the
-        // camera has no parent offset.
-        MyFollowCameras[mainManager.Save.playerSelected].transform.position = MyFollowStartingPos[mainManager.Save.playerSelected];
+        MyFollowCameras[mainManager.Save.playerSelected].transform.localPosition = MyFollowStartingPos[mainManager.Save.playerSelected];
         mainManager.GamePlayPlayers[mainManager.Save.playerSelected].GetComponent<Animator>().Play("idle");
         MyIdleCameras[mainManager.Save.playerSelected].SetActive(true);
         MyFollowCameras[mainManager.Save.playerSelected].SetActive(false);

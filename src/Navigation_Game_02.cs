@@ -126,7 +126,7 @@ public class Navigation_Game_02: MonoBehaviour {
     /// </summary>
     public void NavigationToStart()
     {
-        NewPathScript.MyVars.SetPathString();
+        game2.NewPathScript.MyVars.SetPathString();
         VideoManager_Task.MyVars.VidIndex = 0;
         BgSoundManager_02.MyVars.BgSound_Play();
         for (int k = 0; k < 3; k++)
@@ -171,8 +171,8 @@ public class Navigation_Game_02: MonoBehaviour {
     {
         Panel_Menu.SetActive(false);
         Video_Show.SetActive(true);
-        VideoTaskPrepare.MyVars.TaskVideoPrepare();
         VideoManager_Task.MyVars.VidIndex = k;
+        VideoTaskPrepare.MyVars.TaskVideoPrepare();
     }
 
     /// <summary>

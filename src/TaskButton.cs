@@ -1,4 +1,3 @@
-using MainScene;
 using UnityEngine;
 
 /// <summary>

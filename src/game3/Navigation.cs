@@ -109,7 +109,7 @@ namespace game3
 
         public void Exit_YES()
         {
-            
+            Time.timeScale = 1;
 
             AssetBundleLoader.Instance.loadScene("LessonMenu", AssetBundleLoader.Instance.LessonBundlePath, true);
            
