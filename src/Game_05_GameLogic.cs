@@ -190,7 +190,7 @@ public class Game_05_GameLogic : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
         print("In game" + Qindex);
         Task_UI_Panel[Qindex].SetActive(true);
-        TouchControler.GetComponentInChildren<StickPlayerController>().enabled = false;
+        TouchControler.GetComponentInChildren<StickPlayerController>(true).enabled = false;
         TouchControler.SetActive(false);
 
         // TaskBool is true only on a task's first panel, so the task intro plays once before the
@@ -310,7 +310,7 @@ public class Game_05_GameLogic : MonoBehaviour
     }
     public void PlayerControlerEnabled()
     {
-        TouchControler.GetComponentInChildren<StickPlayerController>().enabled = true;
+        TouchControler.GetComponentInChildren<StickPlayerController>(true).enabled = true;
 
         if (Game_05_Navigation.MyVars.mode == 0)
         {
