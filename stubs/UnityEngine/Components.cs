@@ -15,8 +15,6 @@ namespace UnityEngine
 
         public void Play(string stateName) => state = stateName;
         public void SetTrigger(string name) => triggers.Add(name);
-        public void ResetTrigger(string name) => triggers.Remove(name);
-        public bool GetBool(string name) => triggers.Contains(name);
         public void StopPlayback() { }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
@@ -80,7 +78,6 @@ namespace UnityEngine
         readonly Dictionary<int, float> floats = new Dictionary<int, float>();
         public Texture mainTexture { get; set; }
         public void SetFloat(int nameID, float value) => floats[nameID] = value;
-        public void SetFloat(string name, float value) => floats[Shader.PropertyToID(name)] = value;
         public float GetFloat(int nameID) => floats.TryGetValue(nameID, out var v) ? v : 0f;
     }
 

@@ -101,7 +101,7 @@ namespace UnityEngine
             for (var type = source.GetType(); type != null && type != typeof(object); type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
                     f.SetValue(target, CopyValue(f.GetValue(source), map));
                 }
         }

@@ -14,7 +14,6 @@ namespace UnityEngine
     public struct TextGenerationSettings
     {
         public int fontSize;
-        public Vector2 generationExtents;
     }
 
     public class TextGenerator
@@ -65,17 +64,17 @@ namespace UnityEngine.UI
         public float preferredHeight => Measure.Height(text, fontSize);
 
         public TextGenerationSettings GetGenerationSettings(Vector2 extents) =>
-            new TextGenerationSettings { fontSize = fontSize, generationExtents = extents };
+            new TextGenerationSettings { fontSize = fontSize };
     }
 
     public struct ColorBlock
     {
-        public Color normalColor, highlightedColor, pressedColor, disabledColor;
+        public Color disabledColor;
     }
 
     public struct SpriteState
     {
-        public Sprite highlightedSprite, pressedSprite, disabledSprite;
+        public Sprite pressedSprite;
     }
 
     public class Selectable : MonoBehaviour
