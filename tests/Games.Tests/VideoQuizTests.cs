@@ -139,7 +139,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V1_a_level_won_opens_the_next_and_six_end_on_win(string ns)
+        public void V1_LevelWonOpensTheNextAndSixEndOnWin(string ns)
         {
             var q = Build(ns);
             Click(q.Task);
@@ -169,7 +169,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V1_three_wrong_answers_over_the_round_end_on_lose(string ns)
+        public void V1_ThreeWrongAnswersOverTheRoundEndOnLose(string ns)
         {
             var q = Build(ns);
             Click(q.Task);
@@ -201,7 +201,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V2_the_wall_opens_only_the_current_level(string ns)
+        public void V2_TheWallOpensOnlyTheCurrentLevel(string ns)
         {
             var q = Build(ns);
             q.Logic.MyIndexing = 2;
@@ -214,7 +214,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V3_replay_and_full_view(string ns)
+        public void V3_ReplayAndFullView(string ns)
         {
             var q = Build(ns);
             Click(q.Task);
@@ -247,7 +247,7 @@ namespace Games.Tests
         [InlineData(typeof(ExampleClass), 5f, "Game_01")]
         [InlineData(typeof(game2.ExampleClass), 2f, "Game_02")]
         [InlineData(typeof(game3.ExampleClass), 2f, "Game_03")]
-        public void V4_boot_loaders_set_the_window_and_load_their_scene_after_their_delay(Type loader, float delay, string scene)
+        public void V4_BootLoadersSetTheWindowAndLoadTheirSceneAfterTheirDelay(Type loader, float delay, string scene)
         {
             NewScene();
             Screen.SetResolution(800, 600, true);
@@ -262,7 +262,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void N_popups_pause_and_lock_exit_resumes_time_restart_reloads(string ns)
+        public void N_PopupsPauseAndLockExitResumesTimeRestartReloads(string ns)
         {
             var q = Build(ns);
             Click(q.Top[1].gameObject);
