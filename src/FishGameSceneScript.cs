@@ -24,26 +24,13 @@ public class FishGameSceneScript : GamePlayManager
     protected override IEnumerator WinCoroutine()
     {
         Fish_GameManager.MyPublicFishValues.RunWinFunction();
-        return ShowOutcome();
+        return ShowOutcomeAfter(Fish_GameManager.MyPublicFishValues.Fisher_Boat.GetComponent<Animator>());
     }
 
     protected override IEnumerator LoseCoroutine()
     {
         Fish_GameManager.MyPublicFishValues.RunLoseFunction();
-        return ShowOutcome();
-    }
-
-    /// <summary>
-    /// Waits out the boat's hook clip, then shows the outcome on the question and the continue
-    /// button.
-    /// </summary>
-    IEnumerator ShowOutcome()
-    {
-        Animator boatAnimator = Fish_GameManager.MyPublicFishValues.Fisher_Boat.GetComponent<Animator>();
-        yield return new WaitForEndOfFrame();
-        yield return new WaitForSeconds(boatAnimator.GetCurrentAnimatorStateInfo(0).length);
-        Check();
-        continueButton.GetComponent<Animator>().Play("ContinueCome");
+        return ShowOutcomeAfter(Fish_GameManager.MyPublicFishValues.Fisher_Boat.GetComponent<Animator>());
     }
 
     /// <summary>

@@ -165,16 +165,24 @@ public class GamePlayManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The chosen player plays its win or lose state; then the outcome shows on the question and
-    /// the continue button comes.
+    /// The chosen player plays its win or lose state.
     /// </summary>
     IEnumerator PlayOutcome(string state)
     {
         Animator playerAnimator = mainManager.GamePlayPlayers[mainManager.Save.playerSelected].GetComponent<Animator>();
         playerAnimator.Play(state);
+        return ShowOutcomeAfter(playerAnimator);
+    }
+
+    /// <summary>
+    /// Waits out the animator's clip; then the outcome shows on the question and the continue
+    /// button comes.
+    /// </summary>
+    protected IEnumerator ShowOutcomeAfter(Animator animator)
+    {
         // A frame lets the Animator enter the state before its length is read.
         yield return new WaitForEndOfFrame();
-        yield return new WaitForSeconds(playerAnimator.GetCurrentAnimatorStateInfo(0).length);
+        yield return new WaitForSeconds(animator.GetCurrentAnimatorStateInfo(0).length);
         Check();
         continueButton.GetComponent<Animator>().Play("ContinueCome");
     }
