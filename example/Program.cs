@@ -115,10 +115,11 @@ static class Program
         var data = ScriptableObject.CreateInstance<MultipleChoiceData>();
         data.questions = new[] { "The cat ___ on the mat.", "A ___ chased a ___ up the tree.", "Birds can ___." };
         data.answers = new[] { "sat#sit#sits", "dog ... cat#cat ... dog#fish ... bird", "fly#swim#read" };
-        var sd = Add<SceneData>("SceneData", null);
+        var sd = Add<SceneData>("SceneData", null, false);
         sd.lessonID = "Example";
         sd.sceneID = "Quiz";
         sd.enableSave = false;
+        sd.gameObject.SetActive(true);
 
         var root = Obj("Main", null, false);
         main = root.AddComponent<MainManager>();

@@ -283,8 +283,8 @@ public class Game04_GameLogic : MonoBehaviour
             TouchControl.GetComponentInChildren<StickPlayerController>().enabled = false;
 
             PapyrusBtn.SetActive(false);
-            PlayerControler.GetComponentInChildren<Animator>().Play("Magic_Wand_Daniel");
-            PlayerControler_Vicky.GetComponentInChildren<Animator>().Play("Magic_Wand_Vicky");
+            PlayerControler.GetComponentInChildren<Animator>(true).Play("Magic_Wand_Daniel");
+            PlayerControler_Vicky.GetComponentInChildren<Animator>(true).Play("Magic_Wand_Vicky");
             yield return new WaitForSeconds(1f);
             Win(current);
             if (GameObject.Find("TouchControl"))
@@ -381,7 +381,7 @@ public class Game04_GameLogic : MonoBehaviour
         MyAudioSrc.Stop();
         MyAudioSrc.Play();
         StartCoroutine("CheckIfClipSoundEnd");
-        TouchControl.GetComponentInChildren<StickPlayerController>().enabled = false;
+        TouchControl.GetComponentInChildren<StickPlayerController>(true).enabled = false;
         TextPanel.text = MyStrings[Randomize_Game_04.MyVars.MyRandomArray_6[current]];
         Ui_Score.GetComponent<Text>().text = (MyIndexing + 1) + "/6";
 
@@ -400,7 +400,7 @@ public class Game04_GameLogic : MonoBehaviour
         MyAudioSrc.Stop();
         MyAudioSrc.Play();
         ButtonPlay.GetComponent<Button>().interactable = false;
-        TouchControl.GetComponentInChildren<StickPlayerController>().enabled = false;
+        TouchControl.GetComponentInChildren<StickPlayerController>(true).enabled = false;
         TextPanel.text = "Well done! Tech is free now!";
         // MyIndexing is already 6 here, so the score reads "6/6" without the +1.
         Ui_Score.GetComponent<Text>().text = (MyIndexing) + "/6";

@@ -190,8 +190,8 @@ public class Game_05_GameLogic : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
         print("In game" + Qindex);
         Task_UI_Panel[Qindex].SetActive(true);
-        TouchControler.GetComponentInChildren<StickPlayerController>(true).enabled = false;
         TouchControler.SetActive(false);
+        TouchControler.GetComponentInChildren<StickPlayerController>(true).enabled = false;
 
         // TaskBool is true only on a task's first panel, so the task intro plays once before the
         // step prompt.
@@ -404,13 +404,13 @@ public class Game_05_GameLogic : MonoBehaviour
     {
         if (Game_05_Navigation.MyVars.mode == 0)
         {
-            TouchControler.GetComponentInChildren<StickPlayerController>().enabled = false;
             TouchControler.SetActive(false);
+            TouchControler.GetComponentInChildren<StickPlayerController>(true).enabled = false;
         }
         else if (Game_05_Navigation.MyVars.mode == 1)
         {
-            TouchControler.GetComponentInChildren<StickPlayerController>().enabled = false;
             TouchControler.SetActive(false);
+            TouchControler.GetComponentInChildren<StickPlayerController>(true).enabled = false;
         }
 
     }

@@ -134,8 +134,8 @@ public class MySoundSettings: MonoBehaviour{
             audioMixer.SetFloat("mVolume", -80);
             Slider_01_btn.GetComponent<Image>().sprite = Slider_01_Ico_Muted;
 
-            if (NewPathScript.MyVars) {
-                NewPathScript.MyVars.UMP.GetComponent<UMP.UniversalMediaPlayer>().Volume = Slider_01.value + 80;
+            if (game2.NewPathScript.MyVars) {
+                game2.NewPathScript.MyVars.UMP.GetComponent<UMP.UniversalMediaPlayer>().Volume = Slider_01.value + 80;
             }
             print("mpens edo?");
         }

@@ -3,7 +3,8 @@ using UnityEngine;
 namespace lib
 {
     /// <summary>
-    /// The activity of a scene: its save key (lessonID followed by sceneID) and its results.
+    /// The activity of a scene: its save key (lessonID followed by sceneID) and its results, which
+    /// are kept under a key of their own.
     /// </summary>
     public class SceneData : MonoBehaviour
     {
@@ -11,5 +12,18 @@ namespace lib
         public string sceneID;
         public bool enableSave;
         public ActivityData activityData = new ActivityData();
+
+        void Awake()
+        {
+            SaveLoadManager.Instance.Load(lessonID + sceneID + "ActivityData", activityData);
+        }
+
+        void OnDestroy()
+        {
+            if (enableSave)
+            {
+                SaveLoadManager.Instance.Save(lessonID + sceneID + "ActivityData", activityData);
+            }
+        }
     }
 }

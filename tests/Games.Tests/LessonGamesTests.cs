@@ -258,9 +258,9 @@ namespace Games.Tests
             var g = Obj<Game04_GameLogic>("Logic", nav.Main_Castle);
             GameObject O(string n, bool active = false) => Obj(n, root, active);
             g.CameraControler = O("Camera");
-            // Both players stand in the castle: the wand plays on each of them.
-            g.PlayerControler = Obj<Animator>("Daniel3D", root).gameObject;
-            g.PlayerControler_Vicky = Obj<Animator>("Vicky3D", root).gameObject;
+            // PanelWakeUp shows the chosen player only.
+            g.PlayerControler = Obj<Animator>("Daniel3D", root, false).gameObject;
+            g.PlayerControler_Vicky = Obj<Animator>("Vicky3D", root, false).gameObject;
             g.Ui_Score = Obj<Text>("Score", root).gameObject;
             g.PanelAnimator = Obj<Animator>("Panel", root, false).gameObject;
             g.TextPanel = Obj<Text>("Riddle", root);
@@ -289,7 +289,7 @@ namespace Games.Tests
             g.LightItem = Many(9, i => O("Light" + i));
             g.MagicItem = Many(9, i => O("Magic" + i));
             g.ButtonPlay = Btn("Play", root);
-            var stick = Obj<StickPlayerController>("TouchPad", root);
+            var stick = Obj<StickPlayerController>("TouchControl", root);
             g.TouchControl = stick.gameObject;
 
             root.SetActive(true);
@@ -476,6 +476,8 @@ namespace Games.Tests
                     Assert.False(g.PlayerControler.activeSelf);
                     g.dictionary_3D[0][0].SendMessage("OnMouseDown"); // the panel is open: no click
                     Assert.False(g.dictionary_Solved[0][0].activeSelf);
+                    g.Open_Task_panel(); // a bottom task button, with the pad already hidden
+                    Assert.False(stick.enabled);
                 }
                 g.Close_Task_panel();
                 Assert.True(g.TouchControler.activeSelf);

@@ -65,8 +65,9 @@ namespace Games.Tests
             var data = ScriptableObject.CreateInstance<MultipleChoiceData>();
             data.questions = qa.Where((s, i) => i % 2 == 0).ToArray();
             data.answers = qa.Where((s, i) => i % 2 == 1).ToArray();
-            var q = new Quiz { SD = Obj<SceneData>("SceneData") };
+            var q = new Quiz { SD = Obj<SceneData>("SceneData", null, false) };
             q.SD.lessonID = "L1"; q.SD.sceneID = "Quiz"; q.SD.enableSave = enableSave;
+            q.SD.gameObject.SetActive(true); // its fields are filled before its Awake, as a scene loads
             var root = Obj("Main", null, false);
             var m = q.M = root.AddComponent<MainManager>();
             m.introVideoPath = "Quiz/intro.mp4";
@@ -125,7 +126,7 @@ namespace Games.Tests
         [Fact]
         public void Q1_SetsUpFreshThenResumesFromTheSaveLeftOnLeaving()
         {
-            var q = Build(true, Cat, CatAnswers);
+            var q = Build(true, Cat, CatAnswers, Two[2], Two[3]);
             var blank = q.M.wordArray[0][2];
             Assert.Matches("^_+$", blank);
             Assert.True(blank.Length > "sits".Length);
@@ -138,13 +139,18 @@ namespace Games.Tests
             q.S.ModeSelection(1);
             q.S.startBtn.onClick.Invoke();
             EngineLoop.Run(1.1f);
+            q.Answer("sat");
             NewScene(); // leaving the scene: OnDestroy saves
 
-            q = Build(true, Cat, CatAnswers);
+            q = Build(true, Cat, CatAnswers, Two[2], Two[3]);
             Assert.False(q.M.CanvasIntro.activeSelf);
             Assert.True(q.M.CanvasGamePlay.activeSelf && q.M.GamePlaySceneCamera.activeSelf);
             Assert.Equal(new[] { false, true }, q.M.GamePlayPlayers.Select(p => p.activeSelf));
-            Assert.StartsWith("The cat ___", q.M.QuestionText.text);
+            Assert.StartsWith("Pick ___", q.M.QuestionText.text);
+            Assert.Equal(1, q.SD.activityData.score);
+            q.Answer("y");
+            Assert.Equal("2 / 2", q.R.finalScoreText.text);
+            Assert.Equal("RESTART", q.Label(q.R.restartBtn));
         }
 
         [Fact]
@@ -273,20 +279,15 @@ namespace Games.Tests
         [Fact]
         public void ProgressSurvivesLeavingOnlyWhenTheSceneSaves()
         {
-            var q = Build(true, Two);
+            var q = Build(false, Two);
             q.Start();
             q.Answer("sat");
-            NewScene();
-
-            q = Build(false, Two);
-            Assert.StartsWith("Pick ___", q.M.QuestionText.text);
-            Assert.Equal(new[] { "sat", "" }, q.M.givenAnswersArray);
-            Assert.Equal(new[] { 1 }, q.M.notAnsweredQuestionsList);
-            q.Answer("y");
             NewScene(); // not saved
 
             q = Build(true, Two);
-            Assert.StartsWith("Pick ___", q.M.QuestionText.text);
+            Assert.True(q.M.CanvasIntro.activeSelf);
+            Assert.Equal(new[] { 0, 1 }, q.M.notAnsweredQuestionsList);
+            Assert.Equal(0, q.SD.activityData.score);
         }
 
         [Fact]

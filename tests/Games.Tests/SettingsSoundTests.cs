@@ -24,6 +24,7 @@ namespace Games.Tests
             var panel = MuteCycle(type, "SetVolume SetVolumeBG SetVolumeFX", "mVolume BGVolume FXVolume", drivesPlayer);
             type.GetMethod("SetQuality").Invoke(panel, new object[] { 2 });
             Assert.Equal(5, QualitySettings.GetQualityLevel());
+            if (type == typeof(MySoundSettings)) Assert.Equal(0, game2.NewPathScript.MyVars.UMP.GetComponent<UniversalMediaPlayer>().Volume);
         }
 
         [Theory]
@@ -81,6 +82,7 @@ namespace Games.Tests
             Bank(typeof(AudioManager), root);
             Bank(typeof(Game_02_SoundManager), root);
             var player = Obj<UniversalMediaPlayer>("UMP", root);
+            Obj<game2.NewPathScript>("Intro", root).UMP = Obj<UniversalMediaPlayer>("IntroUMP", root).gameObject;
             var panel = (MonoBehaviour)Obj("Settings", root).AddComponent(type);
             var mixer = new AudioMixer();
             Set(panel, "audioMixer", mixer);
