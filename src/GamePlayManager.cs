@@ -31,7 +31,7 @@ public class GamePlayManager : MonoBehaviour
     int currentQuestion;
     string givenAnswer;
 
-    protected virtual void Awake()
+    void Awake()
     {
         mainManager = GetComponentInParent<MainManager>();
         checkBtn.onClick.AddListener(CheckBtnClick);

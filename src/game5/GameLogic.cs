@@ -105,7 +105,11 @@ namespace game5 {
             Main_Manager.MyVars.ReplayBtn.GetComponent<Button>().interactable = true;
             Main_Manager.MyVars.MinMaxBtn.GetComponent<Button>().interactable = true;
             for (int i = 0; i < 3; i++) {
-                Buttons[i].GetComponentInChildren<Button>().interactable = !MyButtonEnables[i];
+                if (MyButtonEnables[i] == false) {
+                    Buttons[i].GetComponentInChildren<Button>().interactable = true;
+                } else {
+                    Buttons[i].GetComponentInChildren<Button>().interactable = false;
+                }
             }
         }
 

@@ -1,4 +1,3 @@
-using UnityEngine;
 using UnityEngine.SceneManagement;
 
 namespace lib
@@ -16,14 +15,7 @@ namespace lib
         public void loadScene(string scene, string bundlePath, bool loadAsync)
         {
             LessonBundlePath = bundlePath;
-            if (loadAsync)
-            {
-                SceneManager.LoadSceneAsync(scene);
-            }
-            else
-            {
-                Application.LoadLevel(scene);
-            }
+            SceneManager.LoadSceneAsync(scene);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the engine's application, scene loading, settings and input: loading a scene
 // unloads the current scene's objects and records the scene asked for; settings keep plain values;
-// there is no input device, so input reads as idle.
+// there is no input device: input reads what a host gives with EngineLoop.Press, Hold and SetAxis.
 using System;
 using System.Linq;
 
@@ -11,17 +11,13 @@ namespace UnityEngine
         public static void Log(object message) => Console.Error.WriteLine(message);
     }
 
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone => SceneManagement.SceneManager.pending == null;
-    }
+    public class AsyncOperation : YieldInstruction { }
 
     public static class Application
     {
         public static int targetFrameRate { get; set; } = -1;
         public static bool isQuitting { get; private set; }
         public static void Quit() => isQuitting = true;
-        public static void LoadLevel(string name) => SceneManagement.SceneManager.LoadSceneAsync(name);
         public static void LoadLevel(int index) => SceneManagement.SceneManager.LoadSceneAsync(index);
         public static AsyncOperation LoadLevelAsync(string name) => SceneManagement.SceneManager.LoadSceneAsync(name);
         public static AsyncOperation LoadLevelAsync(int index) => SceneManagement.SceneManager.LoadSceneAsync(index);
@@ -40,7 +36,6 @@ namespace UnityEngine
         static int level;
         public static int vSyncCount { get; set; }
         public static void SetQualityLevel(int index) => level = index;
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) => level = index;
         public static int GetQualityLevel() => level;
     }
 
@@ -52,7 +47,7 @@ namespace UnityEngine
         public static int systemMemorySize => (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024));
     }
 
-    public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, W, A, S, D }
+    public enum KeyCode { UpArrow, DownArrow }
 
     /// <summary>No input device: a host's EngineLoop.Press/Hold/SetAxis give what a player does.</summary>
     public static class Input
@@ -69,12 +64,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TextAreaAttribute : Attribute { }
 }
 
 namespace UnityEngine.SceneManagement

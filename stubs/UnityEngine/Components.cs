@@ -1,24 +1,21 @@
 // Stand-in for the engine's animation, physics, rendering and canvas components. An Animator
-// records the state it was told to play (and its triggers); there is no physics simulation and no
-// rendering: these components keep the values the scripts set.
+// records the state it was told to play; there is no physics simulation and no rendering: these
+// components keep the values the scripts set.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public sealed class Animator : Behaviour
     {
-        /// <summary>Each state's clip length, as a controller would give it; others last DefaultLength.</summary>
-        public readonly Dictionary<string, float> stateLengths = new Dictionary<string, float>();
+        /// <summary>Every state's clip lasts this long.</summary>
         public const float DefaultLength = 1f;
         [System.NonSerialized] string state = "";
-        [System.NonSerialized] readonly HashSet<string> triggers = new HashSet<string>();
 
         public void Play(string stateName) => state = stateName;
-        public void SetTrigger(string name) => triggers.Add(name);
+        public void SetTrigger(string name) { }
         public void StopPlayback() { }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-            new AnimatorStateInfo(state, stateLengths.TryGetValue(state, out var l) ? l : DefaultLength);
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state, DefaultLength);
     }
 
     public struct AnimatorStateInfo
@@ -29,7 +26,7 @@ namespace UnityEngine
         public bool IsName(string name) => state == name;
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Acceleration }
 
     public class Collider : Component
     {

@@ -1,5 +1,6 @@
 // Stand-in for the engine's player loop, Time and coroutines. EngineLoop is not an engine type:
-// it is the one entry a host calls to run frames (Frame) or a stretch of game time (Run).
+// it is the one entry a host calls to run frames (Frame) or a stretch of real time (Run), and to
+// give the player's mouse, keys and axes (Press, Hold, SetAxis).
 using System;
 using System.Collections;
 using System.Collections.Generic;

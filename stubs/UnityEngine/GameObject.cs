@@ -13,7 +13,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { ActivateTree(); }
         internal GameObject(string name, bool unused)
         {

@@ -52,7 +52,6 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type) => live.Where(o => type.IsInstanceOfType(o) && !o.destroyed
             && (o is GameObject go ? go.activeInHierarchy : o is Component c ? c.gameObject.activeInHierarchy : true)).ToArray();
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {

@@ -47,10 +47,7 @@ namespace UnityEngine.UI
         public Sprite sprite;
     }
 
-    public class RawImage : Graphic
-    {
-        public Texture texture;
-    }
+    public class RawImage : Graphic { }
 
     public class Text : Graphic
     {

@@ -7,11 +7,11 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeInOutExpo, easeOutQuad }
+    public enum EaseType { linear }
 
     public static class Defaults
     {
-        public static EaseType easeType = EaseType.easeOutQuad;
+        public static EaseType easeType = EaseType.linear;
     }
 
     [NonSerialized] Vector3 from, to;
@@ -50,12 +50,10 @@ public class iTween : MonoBehaviour
     {
         elapsed += Time.deltaTime;
         float t = duration <= 0 ? 1 : Mathf.Clamp01(elapsed / duration);
-        transform.localScale = from + (to - from) * Ease(t);
+        transform.localScale = from + (to - from) * t;
         if (t < 1) return;
         Destroy(this);
         enabled = false;
         if (oncomplete != null) oncompletetarget.SendMessage(oncomplete);
     }
-
-    static float Ease(float t) => Defaults.easeType == EaseType.linear ? t : t * (2 - t);
 }

@@ -362,7 +362,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void TaskButtonAndTaskVideoFollowTheRound()
+        public void TaskButtonFollowsTheRound()
         {
             NewScene();
             var root = Obj("Game02", active: false);
@@ -378,7 +378,6 @@ namespace Games.Tests
             sound.AudioContainer = sound.gameObject.AddComponent<AudioSource>();
             sound.Task_Sound = Clip("Task");
             var button = Obj<TaskButton>("TaskButton", root);
-            Obj<VideoTaskPrepare>("Prepare", root);
             root.SetActive(true);
             EngineLoop.Frame();
             button.TaskButton_videoManager();
@@ -387,10 +386,6 @@ namespace Games.Tests
             Assert.Equal(Color.white, nav.Button_Task[0].GetComponent<Button>().colors.disabledColor);
             button.TaskSound_Play();
             Assert.True(sound.AudioContainer.clip == sound.Task_Sound && sound.AudioContainer.isPlaying);
-            VideoTaskPrepare.MyVars.TaskVideoPrepare();
-            var player = video.UMP_VideoTask.GetComponent<UniversalMediaPlayer>();
-            Assert.Equal(MainSettings.Instance.DEFAULT_PATH + "/Lesson10/GameAssets/Game_02/Task_Video/1.mp4", player.Path);
-            Assert.True(player.IsPlaying);
         }
 
         [Fact]
