@@ -373,7 +373,6 @@ namespace Games.Tests
             Obj<game2.NewPathScript>("Intro", root).UMP = Obj<UniversalMediaPlayer>("IntroPlayer", root).gameObject;
             var video = Obj<VideoManager_Task>("TaskVideo", root);
             video.VidIndex = 1;
-            video.UMP_VideoTask = Obj<UniversalMediaPlayer>("TaskPlayer", root).gameObject;
             var sound = Obj<Game_02_SoundManager>("Sound", root);
             sound.AudioContainer = sound.gameObject.AddComponent<AudioSource>();
             sound.Task_Sound = Clip("Task");
