@@ -100,7 +100,7 @@ public class Audio_Witness : MonoBehaviour
         PlayNarrativeClip();
         Navigation_Game_02.MyVars.BubbleTak.SetActive(true);
         Navigation_Game_02.MyVars.BubbleButton.SetActive(false);
-
+        StartCoroutine("TurnOffTheLights", duarationClip);
 
     }
 

@@ -607,6 +607,7 @@ public class Game_03_Game_Logic : MonoBehaviour
             CharContainer[ModeChar].GetComponent<Animator>().Play("StaringIdle");
             SolutionItems[MyIndexing].SetActive(false);
             SolutionUI[0].SetActive(false);
+            SolutionUI[4].SetActive(false);
 
             if (MyIndexing > 0)
             {

@@ -13,8 +13,8 @@ public class LookAtExample : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Re-aims at the world origin each frame, overriding any other rotation.
-		transform.LookAt(Vector3.zero);
+		// Re-aims at the target each frame, overriding any other rotation.
+		transform.LookAt(target);
 
 	}
 }

@@ -69,6 +69,7 @@ public class Main_Manager : MonoBehaviour
         // Replay starts locked here.
         MyVars.ReplayBtn.GetComponent<Button>().interactable = false;
         GameLogic.MyVars.AsignTextValues();
+        Mode_go_Full();
         Navigation.MyVars.Main_go_To_Full();
         VideoManager_Full.MyVars.StartVideo();
     }

@@ -144,6 +144,7 @@ public class MySettings : MonoBehaviour
     {
         print("volume called"+volume);
         audioMixer.SetFloat("mVolume", volume);
+        Slider01_bool = volume == -80;
         if (volume == -80)
         {
             Slider_01_btn.GetComponent<Image>().sprite = Slider_01_Ico_Muted;
@@ -157,6 +158,7 @@ public class MySettings : MonoBehaviour
     {
         audioMixer.SetFloat("BGVolume", volume);
         print("volume" + volume);
+        Slider02_bool = volume == -80;
         if (volume == -80)
         {
             Slider_02_btn.GetComponent<Image>().sprite = Slider_02_Ico_Muted;
@@ -170,6 +172,7 @@ public class MySettings : MonoBehaviour
     {
         audioMixer.SetFloat("FXVolume", volume);
         print("volume" + volume);
+        Slider03_bool = volume == -80;
         if (volume == -80)
         {
             Slider_03_btn.GetComponent<Image>().sprite = Slider_03_Ico_Muted;

@@ -161,6 +161,7 @@ public class MySoundSettings: MonoBehaviour{
         print("volume called"+ volume);
         audioMixer.SetFloat("mVolume", volume);
         bvolume=volume;
+        Slider01_bool = volume == -80;
         if (volume == -80)
         {
             Slider_01_btn.GetComponent<Image>().sprite = Slider_01_Ico_Muted;
@@ -189,6 +190,7 @@ public class MySoundSettings: MonoBehaviour{
     {
         audioMixer.SetFloat("BGVolume", volume);
         print("volume" + volume);
+        Slider02_bool = volume == -80;
         if (volume == -80)
         {
             Slider_02_btn.GetComponent<Image>().sprite = Slider_02_Ico_Muted;
@@ -205,6 +207,7 @@ public class MySoundSettings: MonoBehaviour{
     {
         audioMixer.SetFloat("FXVolume", volume);
         print("volume" + volume);
+        Slider03_bool = volume == -80;
         if (volume == -80)
         {
             Slider_03_btn.GetComponent<Image>().sprite = Slider_03_Ico_Muted;

@@ -117,6 +117,7 @@ public class SettingsManager_Game05 : MonoBehaviour
     {
         print("volume called" + volume);
         audioMixer.SetFloat("MasterVolume", volume);
+        Slider01_bool = volume == -80f;
         if (volume == -80f)
         {
             Slider_01_btn.GetComponent<Image>().sprite = Slider_01_Ico_Muted;
@@ -131,6 +132,7 @@ public class SettingsManager_Game05 : MonoBehaviour
     {
         audioMixer.SetFloat("MusicVolume", volume);
         print("volume" + volume);
+        Slider02_bool = volume == -80f;
         if (volume == -80f)
         {
             Slider_02_btn.GetComponent<Image>().sprite = Slider_02_Ico_Muted;
@@ -148,6 +150,7 @@ public class SettingsManager_Game05 : MonoBehaviour
     {
         audioMixer.SetFloat("SFXVolume", volume);
         print("volume" + volume);
+        Slider03_bool = volume == -80f;
         if (volume == -80f)
         {
             Slider_03_btn.GetComponent<Image>().sprite = Slider_03_Ico_Muted;

@@ -139,6 +139,7 @@ public class SettingsManager_Game06 : MonoBehaviour
         audioMixer.SetFloat("MasterVolume", volume);
 
 
+        Slider01_bool = volume == -80;
         // This is an exact match, so the muted icon shows only when the slider sits at -80, the
         // same level the mute buttons use.
         if (volume == -80)
@@ -166,6 +167,7 @@ public class SettingsManager_Game06 : MonoBehaviour
     {
         audioMixer.SetFloat("MusicVolume", volume);
         print("volume" + volume);
+        Slider02_bool = volume == -80;
         if (volume == -80)
         {
             Slider_02_btn.transform.GetComponent<Image>().sprite = Slider_02_Ico_Muted;
@@ -184,6 +186,7 @@ public class SettingsManager_Game06 : MonoBehaviour
 
         print("volume" + volume);
 
+        Slider03_bool = volume == -80;
         if (volume == -80)
         {
             Slider_03_btn.transform.GetComponent<Image>().sprite = Slider_03_Ico_Muted;

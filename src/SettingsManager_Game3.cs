@@ -104,6 +104,7 @@ public class SettingsManager_Game3 : MonoBehaviour
         print("volume called" + volume);
         audioMixer.SetFloat("MasterVolume", volume);
 
+        Slider01_bool = volume == -80;
         if (volume == -80)
         {
             Slider_01_btn.GetComponent<Image>().sprite = Slider_01_Ico_Muted;
@@ -119,6 +120,7 @@ public class SettingsManager_Game3 : MonoBehaviour
     {
         audioMixer.SetFloat("MusicVolume", volume);
         print("volume" + volume);
+        Slider02_bool = volume == -80;
         if (volume == -80)
         {
             Slider_02_btn.GetComponent<Image>().sprite = Slider_02_Ico_Muted;
@@ -135,6 +137,7 @@ public class SettingsManager_Game3 : MonoBehaviour
     {
         audioMixer.SetFloat("SFXVolume", volume);
         print("volume" + volume);
+        Slider03_bool = volume == -80;
         if (volume == -80)
         {
             Slider_03_btn.GetComponent<Image>().sprite = Slider_03_Ico_Muted;

@@ -115,6 +115,7 @@ public class SettingsManager_Game_04 : MonoBehaviour
         print("volume called" + volume);
         audioMixer.SetFloat("MasterVolume", volume);
 
+        Slider01_bool = volume == -80;
         // Exact comparison, so only a slider at exactly -80 shows the muted icon.
         if (volume == -80)
         {
@@ -142,6 +143,7 @@ public class SettingsManager_Game_04 : MonoBehaviour
         print("volume" + volume);
 
 
+        Slider02_bool = volume == -80;
         if (volume == -80)
         {
 
@@ -161,6 +163,7 @@ public class SettingsManager_Game_04 : MonoBehaviour
 
         print("volume" + volume);
 
+        Slider03_bool = volume == -80;
         if (volume == -80)
         {
 

@@ -280,6 +280,7 @@ public class Video_Manager_Half : MonoBehaviour
     public void ReplayCurrentVideo()
     {
         ReplayEnabledH = false;
+        VH_current_Mode = Video_Mode_Half.Playing;
         Navigation.MyVars.UMP_Video_Half.GetComponent<UMP.UniversalMediaPlayer>().Path = MainSettings.Instance.DEFAULT_PATH + "/Lesson2/GameAssets/" + FolderPrefix + MyVideoNames_Mima[GameLogic.MyVars.MyIndexing];
         Navigation.MyVars.UMP_Video_Half.GetComponent<UMP.UniversalMediaPlayer>().Stop();
         Navigation.MyVars.UMP_Video_Half.GetComponent<UMP.UniversalMediaPlayer>().Play();

@@ -58,9 +58,8 @@ namespace game2
 
         public void BubbleOff()
         {
-            // Hides the bubble only when lights is false, so while the lights are on it stays
-            // visible.
-            if(!lights)
+            // Same gate as BubbleOn: the bubble is hidden while lights is true.
+            if(lights)
                 Bubble.SetActive(false);
 
 

@@ -69,6 +69,7 @@ namespace game3
             Video_Manager_Half.MyVars.ReplayEnabledH = true;
             MyVars.ReplayBtn.GetComponent<Button>().interactable = false;
             GameLogic.MyVars.AsignTextValues();
+            Mode_go_Full();
             Navigation.MyVars.Main_go_To_Full();
             VideoManager_Full.MyVars.StartVideo();
         }

@@ -118,6 +118,7 @@ namespace game3
         {
 
             audioMixer.SetFloat("mVolume", volume);
+            Slider01_bool = volume == -80;
             // Only exactly -80 shows the muted icon; any other value shows unmuted.
             if (volume == -80)
             {
@@ -133,6 +134,7 @@ namespace game3
         {
             audioMixer.SetFloat("BGVolume", volume);
             print("volume" + volume);
+            Slider02_bool = volume == -80;
             if (volume == -80)
             {
                 Slider_02_btn.GetComponent<Image>().sprite = Slider_02_Ico_Muted;
@@ -147,6 +149,7 @@ namespace game3
         {
             audioMixer.SetFloat("FXVolume", volume);
             print("volume" + volume);
+            Slider03_bool = volume == -80;
             if (volume == -80)
             {
                 Slider_03_btn.GetComponent<Image>().sprite = Slider_03_Ico_Muted;

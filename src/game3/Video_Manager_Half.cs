@@ -302,6 +302,7 @@ namespace game3
 
 
             ReplayEnabledH = false;
+            VH_current_Mode = Video_Mode_Half.Playing;
 
             // Path is reset because a reaction clip may have replaced it.
             Navigation.MyVars.UMP_Video_Half.GetComponent<UniversalMediaPlayer>().Path = "file:///" + FolderPrefix + MyVideoNames_Mima[GameLogic.MyVars.MyIndexing];

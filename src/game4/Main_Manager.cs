@@ -65,6 +65,7 @@ public static Main_Manager MyVars;
         Video_Manager_Half.MyVars.ReplayEnabledH=true;
         MyVars.ReplayBtn.GetComponent<Button>().interactable=false;
         GameLogic.MyVars.AsignTextValues();
+        Mode_go_Full();
         Navigation.MyVars.Main_go_To_Full();
         VideoManager_Full.MyVars.StartVideo();
     }

@@ -114,6 +114,7 @@ public class MySettings : MonoBehaviour
     public void SetVolume(float volume)
     {
         audioMixer.SetFloat("mVolume", volume);
+        Slider01_bool=volume==-80;
         // An exact -80 shows the muted icon, whether it came from the mute button or from dragging
         // the slider to its minimum.
         if (volume==-80)
@@ -131,6 +132,7 @@ public class MySettings : MonoBehaviour
     {
         audioMixer.SetFloat("BGVolume", volume);
         print("volume"+volume);
+        Slider02_bool=volume==-80;
         if (volume==-80)
         {
            Slider_02_btn.GetComponent<Image>().sprite=Slider_02_Ico_Muted;
@@ -144,6 +146,7 @@ public class MySettings : MonoBehaviour
     {
         audioMixer.SetFloat("FXVolume", volume);
         print("volume"+volume);
+        Slider03_bool=volume==-80;
         if (volume==-80)
         {
             Slider_03_btn.GetComponent<Image>().sprite=Slider_03_Ico_Muted;

@@ -203,6 +203,7 @@ namespace game4
         public void ReplayCurrentVideo()
         {
             ReplayEnabledH = false;
+            VH_current_Mode = Video_Mode_Half.Playing;
             // The path is set again because a happy or sad clip may have replaced it since the
             // question clip.
             Navigation.MyVars.UMP_Video_Half.GetComponent<UMP.UniversalMediaPlayer>().Path = "file:///" + FolderPrefix + MyVideoNames_Mima[GameLogic.MyVars.MyIndexing];

@@ -60,6 +60,7 @@ namespace game5 {
             Video_Manager_Half.MyVars.ReplayEnabledH = true;
             MyVars.ReplayBtn.GetComponent<UnityEngine.UI.Button>().interactable = false;
             GameLogic.MyVars.AsignTextValues();
+            Mode_go_Full();
             Navigation.MyVars.Main_go_To_Full();
             VideoManager_Full.MyVars.StartVideo();
         }

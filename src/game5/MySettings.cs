@@ -111,6 +111,7 @@ namespace game5 {
 
             audioMixer.SetFloat("mVolume", volume);
 
+            Slider01_bool = volume == -80f;
             if(volume == -80f) {
                 Slider_01_btn.GetComponent<Image>().sprite = Slider_01_Ico_Muted;
             } else {
@@ -123,6 +124,7 @@ namespace game5 {
             audioMixer.SetFloat("BGVolume", volume);
             print("volume" + volume);
 
+            Slider02_bool = volume == -80f;
             if (volume == -80f) {
                 Slider_02_btn.GetComponent<Image>().sprite = Slider_02_Ico_Muted;
             }
@@ -135,6 +137,7 @@ namespace game5 {
             audioMixer.SetFloat("FXVolume", volume);
             print("volume" + volume);
 
+            Slider03_bool = volume == -80f;
             if(volume == -80f) {
                 Slider_03_btn.GetComponent<Image>().sprite = Slider_03_Ico_Muted;
             }

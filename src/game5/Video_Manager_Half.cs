@@ -180,6 +180,7 @@ namespace game5 {
         }
         public void ReplayCurrentVideo() {
             ReplayEnabledH = false;
+            VH_current_Mode = Video_Mode_Half.Playing;
             Navigation.MyVars.UMP_Video_Half.GetComponent<UMP.UniversalMediaPlayer>().Path = "file:///" + FolderPrefix + MyVideoNames_Mima[GameLogic.MyVars.MyIndexing];
             Navigation.MyVars.UMP_Video_Half.GetComponent<UMP.UniversalMediaPlayer>().Stop();
             Navigation.MyVars.UMP_Video_Half.GetComponent<UMP.UniversalMediaPlayer>().Play();

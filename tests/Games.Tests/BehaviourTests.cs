@@ -123,13 +123,15 @@ namespace Games.Tests
             NewScene();
             var look = Obj<LookAtExample>("Look");
             look.transform.position = new Vector3(5, 0, 0);
+            look.target = Obj("Target").transform;
+            look.target.position = new Vector3(5, 0, 3);
             var fire = Obj<BillboardFire>("Fire");
             fire.camTransformDaniel = Obj("Daniel").transform;
             fire.camTransformDaniel.rotation = Quaternion.Euler(0, 30, 0);
             fire.camTransformVicky = Obj("Vicky").transform;
             var spin = Obj<RotationCylinder>("Cylinder");
             EngineLoop.Run(10 * EngineLoop.FrameTime);
-            Near(new Vector3(-1, 0, 0), look.transform.forward);
+            Near(new Vector3(0, 0, 1), look.transform.forward);
             Near(fire.camTransformDaniel.forward, fire.transform.forward);
             Assert.InRange(spin.transform.eulerAngles.y, 39.9f, 40.1f);
         }
@@ -356,8 +358,10 @@ namespace Games.Tests
             Assert.False(gm.Light.activeSelf);
             gm.BubbleOn();
             Assert.True(gm.Bubble.activeSelf);
-            gm.lightsOff();
             gm.BubbleOff();
+            Assert.False(gm.Bubble.activeSelf);
+            gm.lightsOff();
+            gm.BubbleOn();
             Assert.True(gm.Light.activeSelf && !gm.Bubble.activeSelf);
         }
 

@@ -153,6 +153,21 @@ namespace Games.Tests
         }
 
         [Fact]
+        public void TheTaskBubbleLightsTheRoomForTheNarrationThenComesBack()
+        {
+            Build();
+            nav.NavigationTaskToPanel();
+            WatchNextVideo();
+            nav.BubbleButton.SetActive(true); // the scene's button that asks for the task
+            witness.ShowTask();
+            Assert.True(nav.Light_.activeSelf && nav.BubbleTak.activeSelf);
+            Assert.False(nav.BubbleButton.activeSelf);
+            EngineLoop.Run(2.1f);
+            Assert.False(nav.Light_.activeSelf || nav.BubbleTak.activeSelf);
+            Assert.True(nav.BubbleButton.activeSelf);
+        }
+
+        [Fact]
         public void ThreeWrongPicksLoseAndTheRestartGoesBackToTheFirstCase()
         {
             Build();

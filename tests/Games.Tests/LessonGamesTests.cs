@@ -228,6 +228,20 @@ namespace Games.Tests
             Assert.False(nav.MAIN_Doctor.activeSelf);
         }
 
+        [Fact]
+        public void DoctorRound_QuestionFivesSolutionPanelLeavesOnNext()
+        {
+            var (_, g, _, _) = Doctor(4);
+            EngineLoop.Run(9);
+            g.ButtonFunction(Answer(g, "I should cover the wound with a bandage."));
+            EngineLoop.Run(3.2f);
+            g.OnAnyDragPressed(Item(g, "x_4"));
+            EngineLoop.Run(2.1f);
+            Assert.True(g.SolutionUI[4].activeSelf);
+            g.ContinueGamePlay();
+            Assert.False(g.SolutionUI[4].activeSelf);
+        }
+
         // ---- G4: the riddle hunt (Lesson 19) ----
 
         [Fact]
