@@ -8,7 +8,7 @@ using static Games.Tests.Host;
 
 namespace Games.Tests
 {
-    /// <summary>Jobs B1-B4: the small behaviours, each set up as its scene holds it.</summary>
+    /// <summary>The small behaviours, each set up as its scene holds it.</summary>
     public class BehaviourTests
     {
         // Copies of one behaviour share a test: their same-named members are reached by name.
@@ -18,7 +18,7 @@ namespace Games.Tests
             Assert.True((expected - actual).magnitude < tolerance, $"expected {expected}, got {actual}");
         static bool Plays(Animator a, string state) => a.GetCurrentAnimatorStateInfo(0).IsName(state);
 
-        // B1
+        // Text and fades
         [Theory]
         [InlineData(typeof(TypeWriterEffect), "fullText")]
         [InlineData(typeof(TypeWriterEffect1), "fullText1")]
@@ -69,7 +69,7 @@ namespace Games.Tests
             Near(Vector3.one, button.localScale);
         }
 
-        // B2
+        // Camera and motion
         [Fact]
         public void FollowTargetClosesOnTheOffsetAndLooksAtTarget()
         {
@@ -170,7 +170,7 @@ namespace Games.Tests
             Assert.InRange(aiz.transform.position.x, 9f, 9.06f);
         }
 
-        // B3
+        // Triggers and clicks
         [Fact]
         public void TriggerZonesShowAndHideTheirMarks()
         {
@@ -245,7 +245,7 @@ namespace Games.Tests
             Assert.Equal("3x", stack.textCount.text);
         }
 
-        // B4
+        // Scene helpers
         [Fact]
         public void SceneHelpersPlayTheirStatesAndWhitenHearts()
         {

@@ -61,7 +61,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q5_RightShotPlaysShotWinEndsOnWinCameraWithOneHoleEffectAndSound()
+        public void RightShotPlaysShotWinEndsOnWinCameraWithOneHoleEffectAndSound()
         {
             NewScene();
             var (mm, gp, root) = Quiz<GolfGamePlayManager>(0);
@@ -133,7 +133,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q6_PressedButtonLookForPlayer1AndReset()
+        public void PressedButtonLookForPlayer1AndReset()
         {
             NewScene();
             var mm = Obj<MainManager>("Main");
@@ -161,7 +161,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q7_FishContinuesTravel1To3ThenWrapAndShowPlayerAndSkin()
+        public void FishContinuesTravel1To3ThenWrapAndShowPlayerAndSkin()
         {
             NewScene();
             var (mm, gp, root) = Quiz<FishGameSceneScript>(1);
@@ -219,7 +219,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q8_SpaceCowChoiceCanvasShipsDoorsAndResultRows()
+        public void SpaceCowChoiceCanvasShipsDoorsAndResultRows()
         {
             NewScene();
             var start = Obj<StartMainGame>("Start");

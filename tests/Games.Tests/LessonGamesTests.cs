@@ -104,7 +104,7 @@ namespace Games.Tests
             }
         }
 
-        // ---- G3: the doctor round (Lesson 15) ----
+        // ---- Game_03: the doctor round (Lesson 15) ----
 
         static (Game_03_Navigation nav, Game_03_Game_Logic g, SoundManager_Game3 snd, GameObject[] mirrored) Doctor(int question)
         {
@@ -242,7 +242,7 @@ namespace Games.Tests
             Assert.False(g.SolutionUI[4].activeSelf);
         }
 
-        // ---- G4: the riddle hunt (Lesson 19) ----
+        // ---- Game_04: the riddle hunt (Lesson 19) ----
 
         [Fact]
         public void RiddleHunt_LitItemAdvances_WrongOnesCostHearts_SixWin()
@@ -406,7 +406,7 @@ namespace Games.Tests
             Assert.True(inCastle[5].activeSelf);
         }
 
-        // ---- G5: the survival round (Lesson 27) ----
+        // ---- Game_05: the survival round (Lesson 27) ----
 
         static (Game_05_Navigation nav, Game_05_GameLogic g, SelectedPlayer_5 sel) Island()
         {
@@ -534,7 +534,7 @@ namespace Games.Tests
             Assert.False(nav.Main_Castle.activeSelf);
         }
 
-        // ---- G6: the eco quiz (Lesson 34) ----
+        // ---- Game_06: the eco quiz (Lesson 34) ----
 
         [Fact]
         public void EcoQuiz_AnswerPlaysTreeAndVideoAtSliderVolume_ThreeWrongLose()

@@ -11,7 +11,7 @@ using static Games.Tests.Host;
 
 namespace Games.Tests
 {
-    /// <summary>Q1-Q4: the multiple-choice quiz scene (MainManager and its four canvases).</summary>
+    /// <summary>The multiple-choice quiz scene (MainManager and its four canvases).</summary>
     public class QuizTests : IDisposable
     {
         const string Cat = "The cat ___ on the mat.", CatAnswers = "sat#sit#sits";
@@ -124,7 +124,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q1_SetsUpFreshThenResumesFromTheSaveLeftOnLeaving()
+        public void SetsUpFreshThenResumesFromTheSaveLeftOnLeaving()
         {
             var q = Build(true, Cat, CatAnswers, Two[2], Two[3]);
             var blank = q.M.wordArray[0][2];
@@ -154,7 +154,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q2_ChoosingAPlayerAndStartingCountsTheFirstPlay()
+        public void ChoosingAPlayerAndStartingCountsTheFirstPlay()
         {
             var q = Build(false, Cat, CatAnswers);
             EngineLoop.Run(1.1f);
@@ -173,7 +173,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q3_RightAnswerFillsBothBlanksAndScoresWrongOneShowsTheCorrectParts()
+        public void RightAnswerFillsBothBlanksAndScoresWrongOneShowsTheCorrectParts()
         {
             var q = Build(false, "The ___ chased the ___.", "cat ... dog#dog ... cat#cow ... hen", Cat, CatAnswers);
             q.Start();
@@ -199,7 +199,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Q4_ResultsTryAgainAsksTheWrongOneThenRestartGoesBackToTheIntro()
+        public void ResultsTryAgainAsksTheWrongOneThenRestartGoesBackToTheIntro()
         {
             var q = Build(false, Two);
             q.Start();
@@ -249,7 +249,7 @@ namespace Games.Tests
         };
 
         [Fact]
-        public void Q4_CheckAllScoresTheRowPickedInItsDropdown()
+        public void CheckAllScoresTheRowPickedInItsDropdown()
         {
             var q = Return(RowTwoOpen);
             EngineLoop.Run(0.1f);

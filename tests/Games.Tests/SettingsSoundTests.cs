@@ -12,7 +12,7 @@ namespace Games.Tests
 {
     public class SettingsSoundTests
     {
-        // S1: each slider's onValueChanged is wired to its setter, each mute button to SetVolumeA_0/B_0/C_0.
+        // Volume and quality panels: each slider's onValueChanged is wired to its setter, each mute button to SetVolumeA_0/B_0/C_0.
         [Theory]
         [InlineData(typeof(MySettings), false)]
         [InlineData(typeof(game3.MySettings), false)]
@@ -105,7 +105,7 @@ namespace Games.Tests
             return (panel, sliders, player, mixer);
         }
 
-        // S2: "Call=Clip" plays on the bank's only AudioSource, "Call=Source.Clip" names it; "-Clip" is kept but silent.
+        // Sound banks: "Call=Clip" plays on the bank's only AudioSource, "Call=Source.Clip" names it; "-Clip" is kept but silent.
         static readonly string[] Banks =
         {
             "AudioManager ClickPlay=Click_Sound StartPlay=Start_Sound ChoiceVideoPlay=ChooseVideo_Sound CorrectPlay=CorrectAnswer_Sound GameOverPlay=GameOver_Sound LooseLifePlay=looseLife_Sound RestartPlay=Restart_Sound YouWinPlay=YouWin_Sound GeneralClickPlay=GeneralClick_Sound WallPanelPlay=WallPanel_Sound",

@@ -139,7 +139,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V1_LevelWonOpensTheNextAndSixEndOnWin(string ns)
+        public void LevelWonOpensTheNextAndSixEndOnWin(string ns)
         {
             var q = Build(ns);
             Click(q.Task);
@@ -169,7 +169,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V1_ThreeWrongAnswersOverTheRoundEndOnLose(string ns)
+        public void ThreeWrongAnswersOverTheRoundEndOnLose(string ns)
         {
             var q = Build(ns);
             Click(q.Task);
@@ -201,7 +201,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V2_TheWallOpensOnlyTheCurrentLevel(string ns)
+        public void TheWallOpensOnlyTheCurrentLevel(string ns)
         {
             var q = Build(ns);
             q.Logic.MyIndexing = 2;
@@ -214,7 +214,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void V3_ReplayAndFullView(string ns)
+        public void ReplayAndFullView(string ns)
         {
             var q = Build(ns);
             Click(q.Task);
@@ -247,7 +247,7 @@ namespace Games.Tests
         [InlineData(typeof(ExampleClass), 5f, "Game_01")]
         [InlineData(typeof(game2.ExampleClass), 2f, "Game_02")]
         [InlineData(typeof(game3.ExampleClass), 2f, "Game_03")]
-        public void V4_BootLoadersSetTheWindowAndLoadTheirSceneAfterTheirDelay(Type loader, float delay, string scene)
+        public void BootLoadersSetTheWindowAndLoadTheirSceneAfterTheirDelay(Type loader, float delay, string scene)
         {
             NewScene();
             Screen.SetResolution(800, 600, true);
@@ -262,7 +262,7 @@ namespace Games.Tests
         }
 
         [Theory, MemberData(nameof(Copies))]
-        public void N_PopupsPauseAndLockExitResumesTimeRestartReloads(string ns)
+        public void PopupsPauseAndLockExitResumesTimeRestartReloads(string ns)
         {
             var q = Build(ns);
             Click(q.Top[1].gameObject);
