@@ -143,7 +143,7 @@ public class Game_06_GameLogic : MonoBehaviour
 
 	private void Update()
 	{
-		Game_06_GameLogic.MyVars = this;
+		MyVars = this;
 	}
 
 	public void PrepareMenuBtns()
@@ -168,7 +168,7 @@ public class Game_06_GameLogic : MonoBehaviour
 		this.RoomTickX.SetActive(false);
 		this.RoomTick.SetActive(false);
 		// Started by name, so renaming a coroutine breaks its call only at runtime.
-		base.StartCoroutine("Room");
+		StartCoroutine("Room");
 	}
 
 	private IEnumerator Room()
@@ -184,7 +184,6 @@ public class Game_06_GameLogic : MonoBehaviour
 		this.ZoomToRoom_ShowBtns();
 		this.MyAudioContainer.clip = this.AudioQuestions[this.Qindex];
 		this.MyAudioContainer.Play();
-		yield break;
 	}
 
 	public void ZoomToRoom_ShowBtns()
@@ -227,7 +226,7 @@ public class Game_06_GameLogic : MonoBehaviour
 
 	public void TreeAction_w()
 	{
-		base.StartCoroutine("FinalTree_W");
+		StartCoroutine("FinalTree_W");
 	}
 
 	private IEnumerator FinalTree_W()
@@ -241,13 +240,12 @@ public class Game_06_GameLogic : MonoBehaviour
 		this.PanelTree.Play("Panel_Go");
 		this.QuestionCont.Play("Question_Fade_Out");
 		yield return new WaitForSeconds(1f);
-		base.StartCoroutine("Videaki");
-		yield break;
+		StartCoroutine("Videaki");
 	}
 
 	public void TreeAction_c()
 	{
-		base.StartCoroutine("FinalTree_C");
+		StartCoroutine("FinalTree_C");
 	}
 
 	private IEnumerator FinalTree_C()
@@ -264,8 +262,7 @@ public class Game_06_GameLogic : MonoBehaviour
 		this.PanelTree.Play("Panel_Go");
 		this.QuestionCont.Play("Question_Fade_Out");
 		yield return new WaitForSeconds(1f);
-		base.StartCoroutine("Videaki");
-		yield break;
+		StartCoroutine("Videaki");
 	}
 
 	public void OK_Continue()
@@ -285,7 +282,7 @@ public class Game_06_GameLogic : MonoBehaviour
 				// LoopaPrepare relies on this increment and treats Qindex - 1 as the question just
 				// finished.
 				this.Qindex++;
-				base.StartCoroutine("LoopaPrepare");
+				StartCoroutine("LoopaPrepare");
 				return;
 			}
 			Game_06_Navigation.MyVars.GameState = true;
@@ -305,7 +302,7 @@ public class Game_06_GameLogic : MonoBehaviour
 	{
 		this.MyRoom.Play("Room_Fade_Out");
 		// e.g. three correct answers play "Tree_3".
-		this.TreeAnimator.Play("Tree_" + this.Score.ToString());
+		this.TreeAnimator.Play("Tree_" + this.Score);
 		this.Btn_Container[this.Qindex - 1].SetActive(false);
 		this.MyMainBg.Play(this.MyNamesClipFrom[this.Qindex - 1]);
 		yield return new WaitForSeconds(1f);
@@ -335,7 +332,6 @@ public class Game_06_GameLogic : MonoBehaviour
 		}
 		this.MenuEcho_Buttons.GetComponent<Animator>().Play("ButtonMenu_Fade_In");
 		yield return new WaitForSeconds(1f);
-		yield break;
 	}
 
 	private IEnumerator Videaki()
@@ -346,7 +342,6 @@ public class Game_06_GameLogic : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		this.PlayAVideo();
 		Debug.Log("videaki playing wait for 2 sec");
-		yield break;
 	}
 
 	public void PlayAVideo()

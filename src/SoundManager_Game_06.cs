@@ -92,6 +92,6 @@ public class SoundManager_Game_06 : MonoBehaviour
 	{
 		// Reassigned every frame, so MyVars stays null until this object's first Update runs.
 		// Callers reaching it from their own Start or Awake can see null.
-		SoundManager_Game_06.MyVars = this;
+		MyVars = this;
 	}
 }
