@@ -403,7 +403,7 @@ public class Game04_GameLogic : MonoBehaviour
         TouchControl.GetComponentInChildren<StickPlayerController>(true).enabled = false;
         TextPanel.text = "Well done! Tech is free now!";
         // MyIndexing is already 6 here, so the score reads "6/6" without the +1.
-        Ui_Score.GetComponent<Text>().text = (MyIndexing) + "/6";
+        Ui_Score.GetComponent<Text>().text = MyIndexing + "/6";
 
     }
     public void DisableALLItems()

@@ -203,14 +203,14 @@ namespace game3
         {
             // The first and second miss play the sad clip and allow another try. The third goes
             // straight to the lose screen with no sad clip.
-            LifeCounter++; ;
+            LifeCounter++;
             if (LifeCounter < 3)
             {
                 MyWrongBtns.Add(current);
                 RedTheWrong(current);
                 // Hearts are hidden in order: miss 1 hides HeartManager[0], miss 2 hides [1], miss
                 // 3 hides [2].
-                LoseALife((LifeCounter) - 1);
+                LoseALife(LifeCounter - 1);
 
                 ScreenMDL.GetComponent<Image>().sprite = RedScreenMDL;
 
@@ -225,7 +225,7 @@ namespace game3
             }
             else if (LifeCounter == 3)
             {
-                LoseALife((LifeCounter) - 1);
+                LoseALife(LifeCounter - 1);
                 RedTheWrong(current);
                 DisableWrongButton(current);
                 ScreenMDL.GetComponent<Image>().sprite = RedScreenMDL;

@@ -66,7 +66,7 @@ public bool First_Enter_Full;
     public void AsignTextValues ()
     {
        // Shows the round one-based, for example MyIndexing 2 gives "3/6".
-       MyScore.text=((MyIndexing+1) + "/6").ToString();
+       MyScore.text=(MyIndexing+1) + "/6";
        RandomSceneManager.MyVar.Generate();
        for (int i = 0; i<3; i++)
        {

@@ -10,7 +10,7 @@ namespace game4
         public static ObjectsManager MyVars;
         public Animator Obj_PanelAnimator;
 
-        string[] Panel_InOutAnims = new string[2] { ("Objects_InMove"), ("Objects_OutMove") };
+        string[] Panel_InOutAnims = new string[2] { "Objects_InMove", "Objects_OutMove" };
 
         public GameObject In_Out_btn;
 

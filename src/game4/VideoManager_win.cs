@@ -16,7 +16,7 @@ namespace game4
         public GameObject BlackFade;
         public GameObject NextBtn_;
         public string FolderPrefix = "FinalVideo/";
-        public string[] MyVideoNames_Final = new string[6] { ("Final_01.mp4"), ("Final_02.mp4"), ("Final_03.mp4"), ("Final_04.mp4"), ("Final_05.mp4"), ("Final_06.mp4") };
+        public string[] MyVideoNames_Final = new string[6] { "Final_01.mp4", "Final_02.mp4", "Final_03.mp4", "Final_04.mp4", "Final_05.mp4", "Final_06.mp4" };
         public bool NextBtn;
         public GameObject VideoManager;
 

@@ -17,7 +17,7 @@ namespace game4
         public bool ReplayEnabledH;
         public GameObject VideoManager;
         public string FolderPrefix = "Mimavideo/";
-        public string[] MyVideoNames_Mima = new string[6] { ("Mima_01.mp4"), ("Mima_02.mp4"), ("Mima_03.mp4"), ("Mima_04.mp4"), ("Mima_05.mp4"), ("Mima_06.mp4") };
+        public string[] MyVideoNames_Mima = new string[6] { "Mima_01.mp4", "Mima_02.mp4", "Mima_03.mp4", "Mima_04.mp4", "Mima_05.mp4", "Mima_06.mp4" };
         public string Happy_ = "Emotion/Happy.mp4";
         public string Sad_ = "Emotion/Sad.mp4";
         public bool EmotionPlayingHappy;
