@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class ButtonAliveScript : MonoBehaviour
 {
-    Vector3 temp;
+    Vector3 originalScale;
     public bool Cloop;
     void Start()
     {
         // The original scale is recorded before any tween runs, so the pulse stays the same size
         // every cycle.
-        temp = this.gameObject.transform.localScale;
+        originalScale = this.gameObject.transform.localScale;
         StartGrow();
         // Changes iTween's default ease globally; it is set after the first tween has already
         // started.
@@ -21,12 +21,12 @@ public class ButtonAliveScript : MonoBehaviour
     public void StartGrow()
     {
         print("Grow Enter");
-        iTween.ScaleTo(this.gameObject, iTween.Hash("x", temp.x + 0.05, "y", temp.y + 0.05, "z", temp.z + 0.05, "time", .8, "oncomplete", "ResetBack", "oncompletetarget", this.gameObject));
+        iTween.ScaleTo(this.gameObject, iTween.Hash("x", originalScale.x + 0.05, "y", originalScale.y + 0.05, "z", originalScale.z + 0.05, "time", .8, "oncomplete", "ResetBack", "oncompletetarget", this.gameObject));
     }
 
     public void ResetBack()
     {
         print("Reset Back Enter");
-        iTween.ScaleTo(this.gameObject, iTween.Hash("x", temp.x, "y", temp.y, "z", temp.z, "time", .8, "oncomplete", "StartGrow", "oncompletetarget", this.gameObject));
+        iTween.ScaleTo(this.gameObject, iTween.Hash("x", originalScale.x, "y", originalScale.y, "z", originalScale.z, "time", .8, "oncomplete", "StartGrow", "oncompletetarget", this.gameObject));
     }
 }

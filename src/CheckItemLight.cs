@@ -21,21 +21,20 @@ public class CheckItemLight : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
-        string[] CorIt01 = this.gameObject.name.Split('_');
-        Game04_GameLogic.MyVars.LightUpAnItem(int.Parse(CorIt01[1]));
+        string[] parts = this.gameObject.name.Split('_');
+        Game04_GameLogic.MyVars.LightUpAnItem(int.Parse(parts[1]));
     }
     /// <summary>
     /// Re-lights on every physics step while anything overlaps, not just the first contact.
     /// </summary>
     private void OnTriggerStay(Collider other)
     {
-        string[] CorIt01 = this.gameObject.name.Split('_');
-        Game04_GameLogic.MyVars.LightUpAnItem(int.Parse(CorIt01[1]));
+        string[] parts = this.gameObject.name.Split('_');
+        Game04_GameLogic.MyVars.LightUpAnItem(int.Parse(parts[1]));
     }
 
     private void OnTriggerExit(Collider other)
     {
-        string[] CorIt01 = this.gameObject.name.Split('_');
         // Clears the light without using this item's index.
         Game04_GameLogic.MyVars.DisableLightItem();
 

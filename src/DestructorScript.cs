@@ -20,13 +20,13 @@ public class DestructorScript : MonoBehaviour
     /// </summary>
     public void OnMouseDown()
     {
-        string[] CorIt01 = this.gameObject.name.Split('_');
-        print("MouseDown outside" + CorIt01[1]);
+        string[] parts = this.gameObject.name.Split('_');
+        print("MouseDown outside" + parts[1]);
 
         // A click only counts while the matching light is shown.
-        if (Game04_GameLogic.MyVars.LightItem[int.Parse(CorIt01[1])].activeInHierarchy)
+        if (Game04_GameLogic.MyVars.LightItem[int.Parse(parts[1])].activeInHierarchy)
         {
-            Game04_GameLogic.MyVars.CheckDestructorHit(int.Parse(CorIt01[1]));
+            Game04_GameLogic.MyVars.CheckDestructorHit(int.Parse(parts[1]));
 
             print("MouseDown");
         }

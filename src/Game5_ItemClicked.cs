@@ -18,13 +18,13 @@ public class Game5_ItemClicked : MonoBehaviour
         if (!Game_05_GameLogic.MyVars.GamePanelPaused)
         {
             // Finds the item's highlight orb by the name pattern "<item name>MyOrb".
-            GameObject SamneThing = GameObject.Find(gameObject.name + "MyOrb");
+            GameObject orb = GameObject.Find(gameObject.name + "MyOrb");
             // Item names must hold their order number after the first underscore, e.g. "Stone_1"
             // gives 1.
             string[] words = gameObject.name.Split('_');
             Game_05_GameLogic.MyVars.CheckMe(int.Parse(words[1]));
 
-            SamneThing.SetActive(false);
+            orb.SetActive(false);
             // The first item of the first task uses a MeshCollider; every other item needs a
             // BoxCollider.
             if(Game_05_GameLogic.MyVars.Qindex == 0 && Game_05_GameLogic.MyVars.Tindex == 0)

@@ -420,17 +420,17 @@ public class Game_03_Game_Logic : MonoBehaviour
     }
 
     /// <summary>
-    /// Sprite names are split on '_', and Pc[1] is the question index this item answers, e.g.
+    /// Sprite names are split on '_', and parts[1] is the question index this item answers, e.g.
     /// "Item_3" matches question 3.
     /// </summary>
     public void OnAnyDragPressed(int current)
     {
       
-        string[] Pc = Drags[current].GetComponentInChildren<Image>().sprite.name.Split('_');
+        string[] parts = Drags[current].GetComponentInChildren<Image>().sprite.name.Split('_');
         // The last question has no item of its own and takes the sprite numbered 5 instead.
         if (MyIndexing != 7)
         {
-            if (Pc[1] == MyIndexing.ToString())
+            if (parts[1] == MyIndexing.ToString())
             {
                 DragState = true;
                 DisableDrags();
@@ -453,7 +453,7 @@ public class Game_03_Game_Logic : MonoBehaviour
         }
         else
         {
-            if(Pc[1] == "5")
+            if(parts[1] == "5")
             {
                 print("MyIndexing.ToString()):" + MyIndexing.ToString());
                 DragState = true;

@@ -203,7 +203,7 @@ public class MainManager : MonoBehaviour
     /// </summary>
     void CreateSubArrays()
     {
-        TextGenerator tempElement = new TextGenerator();
+        TextGenerator textGenerator = new TextGenerator();
         TextGenerationSettings settings = QuestionText.GetGenerationSettings(QuestionText.rectTransform.rect.size);
 
         //Take each string in array (which is question) and divide into words.
@@ -222,9 +222,9 @@ public class MainManager : MonoBehaviour
                     {
                         // Every option must hold at least as many " ... " parts as the question
                         // has blanks, or the indexing throws.
-                        if (tempElement.GetPreferredWidth(element.Split(new string[] { " ... " }, System.StringSplitOptions.None)[answerPosition], settings) > maxWidth)
+                        if (textGenerator.GetPreferredWidth(element.Split(new string[] { " ... " }, System.StringSplitOptions.None)[answerPosition], settings) > maxWidth)
                         {
-                            maxWidth = tempElement.GetPreferredWidth(element.Split(new string[] { " ... " }, System.StringSplitOptions.None)[answerPosition], settings);
+                            maxWidth = textGenerator.GetPreferredWidth(element.Split(new string[] { " ... " }, System.StringSplitOptions.None)[answerPosition], settings);
                         }
                     }
 
@@ -238,7 +238,7 @@ public class MainManager : MonoBehaviour
                         lastChar = wordArray[i][j][wordArray[i][j].Length - 1] + "";
                     }
 
-                    while (tempElement.GetPreferredWidth(placeHolder, settings) < maxWidth + 20)
+                    while (textGenerator.GetPreferredWidth(placeHolder, settings) < maxWidth + 20)
                     {
                         placeHolder += "_";
                     }

@@ -6,12 +6,12 @@ using UnityEngine.UI;
 /// </summary>
 public class OnAnswerClickScript : MonoBehaviour
 {
-    GamePlayManager gameSceneScript;
+    GamePlayManager gamePlayManager;
     public GameObject checkAnswer;
 
     void Start()
     {
-        gameSceneScript = FindObjectOfType<GamePlayManager>();
+        gamePlayManager = FindObjectOfType<GamePlayManager>();
 
         gameObject.GetComponent<Button>().onClick.AddListener(OnBtnClick);
     }
@@ -19,15 +19,15 @@ public class OnAnswerClickScript : MonoBehaviour
     void OnBtnClick()
     {
         checkAnswer.GetComponent<Button>().interactable = true;
-        gameSceneScript.ResetAllToInitialState();
+        gamePlayManager.ResetAllToInitialState();
         GetComponentInChildren<Text>().color = new Color32(255, 100, 0, 255);
-        for (int i = 0; i < gameSceneScript.AnswersTextList.Count; i++)
+        for (int i = 0; i < gamePlayManager.AnswersTextList.Count; i++)
         {
             // Splits the option on " ... " and puts the i-th part into the i-th blank; the option
             // needs at least one part per blank.
-            gameSceneScript.AnswersTextList[i].GetComponentInChildren<Text>().text = GetComponentInChildren<Text>().text.Split(new string[] { " ... " }, System.StringSplitOptions.None)[i];
+            gamePlayManager.AnswersTextList[i].GetComponentInChildren<Text>().text = GetComponentInChildren<Text>().text.Split(new string[] { " ... " }, System.StringSplitOptions.None)[i];
         }
 
-        gameSceneScript.StoreGivenAnswer(GetComponentInChildren<Text>().text);
+        gamePlayManager.StoreGivenAnswer(GetComponentInChildren<Text>().text);
     }
 }
