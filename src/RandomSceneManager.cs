@@ -73,10 +73,7 @@ public class RandomSceneManager : MonoBehaviour
         for (int i=0; i< TableOfAnswers.Count; i++)
         {
             
-            KeyValuePair<int, List<string>> tt = TableOfAnswers.ElementAt(i);
-            int _tt = tt.Key;
-            List<string> __tt = tt.Value;                        
-            MyCorrectArray[i] = __tt[0];
+            MyCorrectArray[i] = TableOfAnswers.ElementAt(i).Value[0];
             print(MyCorrectArray[i]);
         }
 
@@ -98,9 +95,9 @@ public class RandomSceneManager : MonoBehaviour
         {
             // Random.Range with int bounds excludes the upper bound, so the pick is always a valid
             // index.
-            var myrnd = uniqueNumbers[Random.Range(0, uniqueNumbers.Count)];
-            finishedList.Add(myrnd);
-            uniqueNumbers.Remove(myrnd);
+            var randomNumber = uniqueNumbers[Random.Range(0, uniqueNumbers.Count)];
+            finishedList.Add(randomNumber);
+            uniqueNumbers.Remove(randomNumber);
             MyRandomArray[i] = finishedList[i];
             print("Random Finished List"+ finishedList[i]);
         }

@@ -97,10 +97,7 @@ public class Randomize_Game_03 : MonoBehaviour
         // Relies on the dictionary giving entries in insertion order so entry i is question i.
         for (int i = 0; i < TableOfAnswers.Count; i++)
         {
-            var elem = TableOfAnswers.ElementAt(i);
-            var id = elem.Key;      // Retrieve key
-            var answers = elem.Value;     // Retrieve value
-            MyCorrectArray[i] = answers[0];
+            MyCorrectArray[i] = TableOfAnswers.ElementAt(i).Value[0];
             print(MyCorrectArray[i]);
         }
         Generate();

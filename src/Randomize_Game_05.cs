@@ -41,11 +41,11 @@ public class Randomize_Game_05 : MonoBehaviour
         {
             // Random.Range with int bounds excludes the max, so the index is always valid for the
             // shrinking pool.
-            int svalue = uniqueNumbers_3[Random.Range(0, uniqueNumbers_3.Count)];
-            finishedList_3.Add(svalue);
+            int randomNumber = uniqueNumbers_3[Random.Range(0, uniqueNumbers_3.Count)];
+            finishedList_3.Add(randomNumber);
             // Removing the drawn value keeps every result unique, e.g. draws 2, 0, 1 from pools of
             // 3, 2 and 1.
-            uniqueNumbers_3.Remove(svalue);
+            uniqueNumbers_3.Remove(randomNumber);
             // MyRandomArray_3 must hold at least maxNumbers_3 entries.
             MyRandomArray_3[i] = finishedList_3[i];
             print("Random Finished List" + finishedList_3[i]);

@@ -90,11 +90,7 @@ namespace game3
                 // Relies on the dictionary enumerating in insertion order, which is how key b
                 // lines up with slot b. MyCorrectArray needs six slots and each list at least one
                 // entry.
-                var item = TableOfAnswers.ElementAt(b);
-                var itemKey = item.Key;
-                var itemValue = item.Value;
-
-                MyCorrectArray[b] = itemValue[0];
+                MyCorrectArray[b] = TableOfAnswers.ElementAt(b).Value[0];
 
                 
                 

@@ -68,10 +68,7 @@ public class RandomSceneManager : MonoBehaviour
        // MyCorrectArray needs six slots.
        for (int i = 0; i < TableOfAnswers.Count; i++)
        {
-           var element=TableOfAnswers.ElementAt(i); 
-           var ID=element.Key;
-           var ListOfStrings=element.Value;
-           MyCorrectArray[i]=ListOfStrings[0];
+           MyCorrectArray[i]=TableOfAnswers.ElementAt(i).Value[0];
            print(MyCorrectArray[i]);
        }
      }

@@ -87,10 +87,7 @@ namespace game5 {
             // Relies on insertion order for keys 0 to 5. MyCorrectArray must hold at least six
             // entries.
             for (int a = 0; a < TableOfAnswers.Count; a++) {
-                var item = TableOfAnswers.ElementAt(a);
-                var itemKey = item.Key;
-                var itemValue = item.Value;
-                MyCorrectArray[a] = itemValue[0];
+                MyCorrectArray[a] = TableOfAnswers.ElementAt(a).Value[0];
                 print(MyCorrectArray[a]);
             }
         }
@@ -103,9 +100,9 @@ namespace game5 {
             }
 
             for (int i = 0; i < maxNumbers; ++i) {
-                var s = uniqueNumbers[Random.Range(0, uniqueNumbers.Count)];
-                finishedList.Add(s);
-                uniqueNumbers.Remove(s);
+                var randomNumber = uniqueNumbers[Random.Range(0, uniqueNumbers.Count)];
+                finishedList.Add(randomNumber);
+                uniqueNumbers.Remove(randomNumber);
                 MyRandomArray[i] = finishedList[i];
                 print("Random Finished List" + finishedList[i]);
             }
