@@ -26,7 +26,7 @@ public class BallVFX : MonoBehaviour
             // Turns the effect's up axis to the surface normal so it faces out of the wall it hit.
             Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 position = contact.point;
-            GameObject SidePrefabnew = Instantiate(SidePrefab, position, rotation);
+            Instantiate(SidePrefab, position, rotation);
         }
         else if (collision.gameObject.tag == "Drive")
         {
@@ -34,7 +34,7 @@ public class BallVFX : MonoBehaviour
             ContactPoint contact = collision.contacts[0];
             Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 position = contact.point;
-            GameObject DrivePrefabnew = Instantiate(DrivePrefab, position, rotation);
+            Instantiate(DrivePrefab, position, rotation);
         }
         else if (collision.gameObject.tag == "Flag")
         {
@@ -42,7 +42,7 @@ public class BallVFX : MonoBehaviour
             ContactPoint contact = collision.contacts[0];
             Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 position = contact.point;
-            GameObject FlagPrefabnew = Instantiate(FlagPrefab, position, rotation);
+            Instantiate(FlagPrefab, position, rotation);
 
 
         }
@@ -62,7 +62,7 @@ public class BallVFX : MonoBehaviour
                 // axis, with the contact normal.
                 Quaternion rotation = Quaternion.FromToRotation(Vector3.forward, contact.normal);
                 Vector3 position = contact.point;
-                GameObject HolePrefabnew = Instantiate(HolePrefab, position, rotation);
+                Instantiate(HolePrefab, position, rotation);
                 FindObjectOfType<GolfGamePlayManager>().AllowHoleSoundPlay = false;
 
             }

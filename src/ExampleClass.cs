@@ -22,8 +22,7 @@ public class ExampleClass : MonoBehaviour
         yield return new WaitForSeconds(5);
         // Loads the "Game_01" scene five seconds after start; the name must match a scene in the
         // build settings.
-        AsyncOperation async = SceneManager.LoadSceneAsync("Game_01");
-        yield return async;
+        yield return SceneManager.LoadSceneAsync("Game_01");
         Debug.Log("Loading complete");
        
     }

@@ -113,8 +113,7 @@ public class Game_03_Navigation : MonoBehaviour
  
     IEnumerator MyRestart()
     {
-        AsyncOperation oi = Application.LoadLevelAsync("Game_03");
-        yield return oi;
+        yield return Application.LoadLevelAsync("Game_03");
     }
 
 }

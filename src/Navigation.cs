@@ -315,9 +315,7 @@ public class Navigation : MonoBehaviour
 
     IEnumerator MyRestart()
     {
-        AsyncOperation asyncLoad;
-        asyncLoad = Application.LoadLevelAsync("Game_01");
-        yield return asyncLoad;
+        yield return Application.LoadLevelAsync("Game_01");
 
     }
 }

@@ -276,8 +276,7 @@ public class Navigation_Game_02: MonoBehaviour {
 
     IEnumerator MyRestart()
     {
-        AsyncOperation LoadingScene = UnityEngine.Application.LoadLevelAsync("Game_02");
-         yield return LoadingScene;
+        yield return UnityEngine.Application.LoadLevelAsync("Game_02");
    
 
     }

@@ -25,8 +25,7 @@ namespace game2
 
 
             // Loads "Game_02" after a 2 s splash; the scene must be in the build.
-            AsyncOperation async = Application.LoadLevelAsync("Game_02"); 	
-		    yield return async; 	
+            yield return Application.LoadLevelAsync("Game_02");
 		    Debug.Log("Loading complete"); 
         }
 

@@ -22,8 +22,7 @@ namespace game3
         {
             yield return new WaitForSeconds(2);
             // The scene must be in the build settings under this name.
-            AsyncOperation operation = Application.LoadLevelAsync("Game_03");
-            yield return operation;
+            yield return Application.LoadLevelAsync("Game_03");
             Debug.Log("Loading complete");
         }
         

@@ -457,8 +457,7 @@ namespace game3
         IEnumerator MyRestart()
         {
             // Reloads by scene name, so "Main_App" must be in the build settings.
-            AsyncOperation async = Application.LoadLevelAsync("Main_App"); 	
-		    yield return async; 	
+            yield return Application.LoadLevelAsync("Main_App");
         }
 
        

@@ -282,8 +282,7 @@ public class Navigation : MonoBehaviour
     {
         // Reloads the scene by name, which resets all game state; the static singletons are
         // reassigned by the new objects.
-        AsyncOperation async = Application.LoadLevelAsync("Main_App");
-        yield return async;
+        yield return Application.LoadLevelAsync("Main_App");
     }
     
 }

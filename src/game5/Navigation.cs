@@ -263,8 +263,7 @@ namespace game5 {
         /// reset by the reload.
         /// </summary>
         IEnumerator MyRestart() {
-            AsyncOperation aSync = Application.LoadLevelAsync("Main_App");
-            yield return aSync;
+            yield return Application.LoadLevelAsync("Main_App");
         }
 
     }
